@@ -1,0 +1,33 @@
+#pragma warning disable 1591
+
+namespace Iridescent {
+	using Microsoft.Phone.Controls;
+	using System;
+	using System.Windows;
+	using System.Windows.Controls;
+	using System.Windows.Ink;
+	using System.Windows.Media.Animation;
+	
+	
+	public partial class CourseTimetablePage : Microsoft.Phone.Controls.PhoneApplicationPage {
+		
+		internal System.Windows.Controls.Grid LayoutRoot;
+		
+		private bool _contentLoaded;
+		
+		/// <summary>
+		/// InitializeComponent
+		/// </summary>
+		[System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		public void InitializeComponent() {
+			if (_contentLoaded) {
+				return;
+			}
+			_contentLoaded = true;
+			System.Windows.Application.LoadComponent(this, new System.Uri("/Iridescent;component/Views/CourseTimetablePage.xaml", System.UriKind.Relative));
+			this.LayoutRoot = ((System.Windows.Controls.Grid)(this.FindName("LayoutRoot")));
+		}
+	}
+}
+
+#pragma warning restore 1591
