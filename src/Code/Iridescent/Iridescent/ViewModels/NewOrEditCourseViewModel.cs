@@ -185,6 +185,7 @@ namespace Iridescent.ViewModels
                 currentCourse.EndTime = EndTimeDate.Date + EndTime.TimeOfDay;
                 currentCourse.Name = Name;
                 currentCourse.Location = Location;
+                App.CourseStore.Items.Remove(currentCourse);
                 App.CourseStore.Items.Add(currentCourse);
             }
         }

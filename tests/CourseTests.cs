@@ -1,0 +1,52 @@
+using Iridescent.Models;
+using Iridescent.Utils;
+using Iridescent.ViewModels;
+using System;
+using System.Linq;
+using Xunit;
+
+namespace Iridescent.Tests
+{
+    public class CourseTests
+    {
+        [Fact]
+        public void NewAddsTheCourseToItsDayCancelAndEditWithoutSelectionChangeNothing()
+        {
+            Phone.Wipe();
+            App app = Phone.Start();
+            Phone.Add(app, DayOfWeek.Monday, "Maths", 9);
+
+            Assert.IsType<CourseTimetablePage>(Phone.Page(app));
+            var course = App.CourseStore.Items.Single();
+            var monday = DateTimeUtilities.NextDateOf(DayOfWeek.Monday, true);
+            Assert.Equal(new[] { "Maths" }, Phone.Names(app, DayOfWeek.Monday));
+            Assert.Equal("Type the location here", course.Location);
+            Assert.Equal(monday.AddHours(9), course.StartTime);
+            Assert.Equal(monday.AddHours(10.75), course.EndTime);
+
+            Phone.Tap(app, "new");
+            Phone.Tap(app, "cancel");
+            Phone.Tap(app, "edit");
+            Assert.IsType<CourseTimetablePage>(Phone.Page(app));
+            Assert.Single(App.CourseStore.Items);
+        }
+
+        [Fact]
+        public void EditRenamesTheSelectedCourseOnce()
+        {
+            Phone.Wipe();
+            App app = Phone.Start();
+            Phone.Add(app, DayOfWeek.Monday, "Maths", 9);
+            Phone.Timetable(app).SelectedColumnIndex = (int)DayOfWeek.Monday;
+            Phone.Select(app, "Maths");
+
+            Phone.Tap(app, "edit");
+            var course = (NewOrEditCourseViewModel)Phone.Page(app).DataContext;
+            Assert.Equal("Maths", course.Name);
+            course.Name = "Algebra";
+            Phone.Tap(app, "ok");
+
+            Assert.Equal(new[] { "Algebra" }, Phone.Names(app, DayOfWeek.Monday));
+        }
+    }
+}
