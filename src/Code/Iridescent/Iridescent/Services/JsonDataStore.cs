@@ -44,13 +44,13 @@ namespace Iridescent.Services
             // Load items from isolated storage
             using (var iso = IsolatedStorageFile.GetUserStoreForApplication())
             {
+                Items.Clear();
+
                 // Load items if file already exists
                 if (iso.FileExists(_fileName))
                 {
                     using (var stream = iso.OpenFile(_fileName, FileMode.Open))
                     {
-                        Items.Clear();
-
                         var serializer = new
                            DataContractJsonSerializer(typeof(
                             ObservableCollection<T>));
