@@ -1,5 +1,4 @@
 using Iridescent.Models;
-using Iridescent.Utils;
 using Iridescent.ViewModels;
 using System;
 using System.Linq;
@@ -18,7 +17,10 @@ namespace Iridescent.Tests
 
             Assert.IsType<CourseTimetablePage>(Phone.Page(app));
             var course = App.CourseStore.Items.Single();
-            var monday = DateTimeUtilities.NextDateOf(DayOfWeek.Monday, true);
+            // The next Monday, starting tomorrow
+            var monday = DateTime.Today.AddDays(1);
+            while (monday.DayOfWeek != DayOfWeek.Monday)
+                monday = monday.AddDays(1);
             Assert.Equal(new[] { "Maths" }, Phone.Names(app, DayOfWeek.Monday));
             Assert.Equal("Type the location here", course.Location);
             Assert.Equal(monday.AddHours(9), course.StartTime);

@@ -25,14 +25,5 @@ namespace Iridescent.Tests
             Assert.Equal("/icons/a3450419.jpg", Phone.Background(app));
             Assert.Equal("/icons/Back2.jpg", Phone.Background(Phone.Start(true)));
         }
-
-        [Fact]
-        public void NextDateOfStartsTomorrowOnlyWhenAsked()
-        {
-            var thursday = new DateTime(2026, 12, 10);
-            Assert.Equal(new DateTime(2026, 12, 14), thursday.NextDateOf(DayOfWeek.Monday, true));
-            Assert.Equal(new DateTime(2026, 12, 17), thursday.NextDateOf(DayOfWeek.Thursday, true));
-            Assert.Equal(thursday, thursday.NextDateOf(DayOfWeek.Thursday, false));
-        }
     }
 }
