@@ -79,10 +79,11 @@ namespace Iridescent.Example
             if (timetable != null)
             {
                 var column = timetable.Columns[timetable.SelectedColumnIndex];
+                var selected = column.Courses.CurrentItem;
                 Console.WriteLine("== " + column.Header);
                 foreach (Course course in column.Courses)
                 {
-                    Console.WriteLine("{0} {1:HH:mm}-{2:HH:mm} {3} @ {4}", course == column.Courses.CurrentItem ? ">" : " ",
+                    Console.WriteLine("{0} {1:HH:mm}-{2:HH:mm} {3} @ {4}", course == selected ? ">" : " ",
                         course.StartTime, course.EndTime, course.Name, course.Location);
                 }
             }

@@ -37,7 +37,7 @@ namespace System.Windows.Navigation
         public bool Navigate(Uri source)
         {
             string[] parts = source.OriginalString.Split('?');
-            XDocument xaml = XDocument.Load(Application.GetResourceStream(new Uri(parts[0], UriKind.Relative)));
+            XDocument xaml = XDocument.Load(Application.GetResourceStream(source));
             Type type = Application.Current.GetType().Assembly.GetType((string)xaml.Root.Attribute(Application.Xaml + "Class"));
 
             var page = (PhoneApplicationPage)Activator.CreateInstance(type);
