@@ -1,6 +1,7 @@
 using Iridescent.Models;
 using Iridescent.ViewModels;
 using System;
+using System.Globalization;
 using System.Linq;
 using Xunit;
 
@@ -34,21 +35,40 @@ namespace Iridescent.Tests
         }
 
         [Fact]
-        public void EditRenamesTheSelectedCourseOnce()
+        public void EditRenamesAndMovesTheSelectedCourseOnceInAnyWeekAndTimeFormat()
         {
-            Phone.Wipe();
-            App app = Phone.Start();
-            Phone.Add(app, DayOfWeek.Monday, "Maths", 9);
-            Phone.Timetable(app).SelectedColumnIndex = (int)DayOfWeek.Monday;
-            Phone.Select(app, "Maths");
+            // Short times read "9:00 AM" here
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                Phone.Wipe();
+                App app = Phone.Start();
+                Phone.Add(app, DayOfWeek.Monday, "Maths", 9);
+                Phone.Timetable(app).SelectedColumnIndex = (int)DayOfWeek.Monday;
+                Phone.Select(app, "Maths");
 
-            Phone.Tap(app, "edit");
-            var course = (NewOrEditCourseViewModel)Phone.Page(app).DataContext;
-            Assert.Equal("Maths", course.Name);
-            course.Name = "Algebra";
-            Phone.Tap(app, "ok");
+                Phone.Tap(app, "edit");
+                var course = (NewOrEditCourseViewModel)Phone.Page(app).DataContext;
+                Assert.Equal("Maths", course.Name);
+                course.Name = "Algebra";
+                course.StartTimeDate = course.StartTimeDate.AddDays(-7);
+                course.StartTime = DateTime.Today.AddHours(11);
+                Phone.Tap(app, "ok");
 
-            Assert.Equal(new[] { "Algebra" }, Phone.Names(app, DayOfWeek.Monday));
+                Assert.Equal(new[] { "Algebra" }, Phone.Names(app, DayOfWeek.Monday));
+                Assert.Equal(11, App.CourseStore.Items.Single().StartTime.Hour);
+
+                // The course now lies in an earlier week
+                Phone.Timetable(app).SelectedColumnIndex = (int)DayOfWeek.Monday;
+                Phone.Select(app, "Algebra");
+                Phone.Tap(app, "edit");
+                Assert.Equal("Algebra", ((NewOrEditCourseViewModel)Phone.Page(app).DataContext).Name);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }

@@ -36,20 +36,21 @@ namespace Iridescent.ViewModels
         public static NewOrEditCourseViewModel CreateEditCourseViewModel(
             string id)
         {
-            // Parse the date based on the first 3 chars (day),
+            // Parse the date based on the chars before the first digit (day),
             // and the rest is a short time value
             var startDate = System.DateTime.Today
                 .NextDateOf(
-                    (DayOfWeek)System.Enum.Parse(typeof(DayOfWeek), id.Substring(0, id.IndexOf(':') - 2), true),
+                    (DayOfWeek)System.Enum.Parse(typeof(DayOfWeek), id.Substring(0, id.IndexOfAny("0123456789".ToCharArray())), true),
                     true)
-                .Add(System.DateTime.Parse(id.Substring(id.IndexOf(':') - 2)).TimeOfDay);
+                .Add(System.DateTime.Parse(id.Substring(id.IndexOfAny("0123456789".ToCharArray()))).TimeOfDay);
 
-            // Find the appointment
+            // Find the appointment by its day of the week and start time
             var course = App.CourseStore.Items.First(
-                a => a.StartTime.Equals(startDate));
+                a => a.StartTime.DayOfWeek == startDate.DayOfWeek && a.StartTime.TimeOfDay == startDate.TimeOfDay);
 
             // Create the ViewModel and set its properties
             var vm = new NewOrEditCourseViewModel();
+            vm._course = course;
 
             vm.StartTime = course.StartTime;
             vm.StartTimeDate = course.StartTimeDate;
@@ -62,6 +63,9 @@ namespace Iridescent.ViewModels
 
             return vm;
         }
+
+        // The course being edited; null for a new course
+        private Course _course;
 
         #region Common properties
         // Start Date and Time properties for the appointment
@@ -161,13 +165,14 @@ namespace Iridescent.ViewModels
         #endregion
 
         // Convert the ViewModel's properties into an existing Appointment
-        // Matches the appointment based on the starttime (ie., Day)
+        // Returns the course being edited, else matches the appointment
+        // based on the starttime (ie., Day)
         // As fallback, creates a new Appointment.
         public Course FindCurrentCourse()
         {
             var theDate = StartTimeDate.Date + StartTime.TimeOfDay;
 
-            return  App.CourseStore.Items.FirstOrDefault(a => a.StartTime.Equals(theDate))
+            return _course ?? App.CourseStore.Items.FirstOrDefault(a => a.StartTime.Equals(theDate))
                 ?? new Course();
         }
 
