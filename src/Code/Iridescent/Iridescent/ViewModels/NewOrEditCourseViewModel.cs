@@ -15,14 +15,14 @@ namespace Iridescent.ViewModels
         {
             // Create the appointment date as the next instance of the specified
             // DayOfWeek, starting tomorrow
-            var One = DateTimeUtilities.NextDateOf((DayOfWeek)Enum.Parse(typeof(DayOfWeek), day, true), true);
+            var courseDate = DateTimeUtilities.NextDateOf((DayOfWeek)Enum.Parse(typeof(DayOfWeek), day, true), true);
 
             var vm = new NewOrEditCourseViewModel();
 
-            vm.StartTimeDate = One;
+            vm.StartTimeDate = courseDate;
             vm.StartTime = new DateTime(2012, 5, 10, 08, 15, 0);
 
-            vm.EndTimeDate = One;
+            vm.EndTimeDate = courseDate;
             vm.EndTime = new DateTime(2012, 5, 10, 10, 45, 0);
 
             vm.Name = "Type the name here";
