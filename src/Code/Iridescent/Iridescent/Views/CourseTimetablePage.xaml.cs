@@ -89,8 +89,8 @@ namespace Iridescent
         #endregion
         public static Theme GetTheme()
         {
-            System.Windows.Visibility darkThemeVisibility = (System.Windows.Visibility)Application.Current.Resources["PhoneLightThemeVisibility"];
-            if (darkThemeVisibility != Visibility.Visible)
+            System.Windows.Visibility lightThemeVisibility = (System.Windows.Visibility)Application.Current.Resources["PhoneLightThemeVisibility"];
+            if (lightThemeVisibility != Visibility.Visible)
                 return Theme.Dark;
             else
                 return Theme.Light;
